@@ -144,15 +144,15 @@ public class Escena {
 		public string Estado (string palabra) {
 				Animator animator = jugador.GetComponent<Animator>();
 				DiamondDestroyer d = Diamante();
-				string clima = this.clima.Nieve.activeSelf ? "snow" : this.clima.Lluvia.activeSelf ? "rain" : this.clima.SolYNubes.activeSelf ? "sun" : "none";
-				return palabra + ": score " + this.clima.CounterScore
+				string tiempo = clima.Nieve.activeSelf ? "snow" : clima.Lluvia.activeSelf ? "rain" : clima.SolYNubes.activeSelf ? "sun" : "none";
+				return palabra + ": score " + clima.CounterScore
 						+ " vel " + jugador.GetComponent<Rigidbody2D>().velocity
 						+ " toRight " + personaje.toRight + " dead " + personaje.dead
 						+ " WallJumpR " + animator.GetBool("WallJumpR") + " WallJumpL " + animator.GetBool("WallJumpL")
 						+ " muerto " + animator.GetBool("muerto")
 						+ " cactiR [" + string.Join(",", Levantados(cactus.CactusRight, cactus.YatackRight)) + "]"
 						+ " cactiL [" + string.Join(",", Levantados(cactus.CactusLeft, cactus.YatackLeft)) + "]"
-						+ " weather " + clima + " rain " + this.clima.rain.volume
+						+ " weather " + tiempo + " rain " + clima.rain.volume
 						+ " diamond " + (d ? d.transform.position.ToString() : "none")
 						+ " interstitials " + admob.interstitialsPedidos;
 		}
