@@ -17,6 +17,7 @@ public class Escena {
 		public ClimaControler clima;
 		public DiamondControler diamantes;
 		public Admob admob;
+		Collider2D colisionador;
 
 		/// <summary>Lays out a new scene and runs its first frame (Start, Update).</summary>
 		public Escena () {
@@ -24,7 +25,7 @@ public class Escena {
 				jugador = new GameObject("Player");
 				jugador.tag = "Player";
 				jugador.AddComponent<Rigidbody2D>();
-				jugador.AddComponent<Collider2D>();
+				colisionador = jugador.AddComponent<Collider2D>();
 				jugador.AddComponent<Animator>();
 				personaje = jugador.AddComponent<ControladorPersonajePortrait>();
 				personaje.onBounce = Sonido("onBounce");
@@ -90,7 +91,6 @@ public class Escena {
 		/// <summary>One frame with the event of the word, delivered before the frame's Updates as
 		/// Unity's physics step does. False for a word that is no event: no frame runs.</summary>
 		public bool Paso (string palabra) {
-				Collider2D colisionador = jugador.GetComponent<Collider2D>();
 				Action evento;
 				switch (palabra) {
 				case "tap":
@@ -123,7 +123,7 @@ public class Escena {
 
 		// The player meets the wall it is heading for, is placed just inside it and bounces.
 		void Pared () {
-				if (!jugador.GetComponent<Collider2D>().enabled) {
+				if (!colisionador.enabled) {
 						return;
 				}
 				Rigidbody2D rb = jugador.GetComponent<Rigidbody2D>();
