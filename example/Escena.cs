@@ -65,7 +65,7 @@ public class Escena {
 
 				GameObject diamante = Host.Prefab("Diamond");
 				diamante.AddComponent<Collider2D>();
-				diamante.AddComponent<AudioSource>();
+				diamante.AddComponent<AudioSource>().clip = new AudioClip { name = "diamond" };
 				diamante.AddComponent<DiamondDestroyer>();
 				diamantes = new GameObject("DiamondControler").AddComponent<DiamondControler>();
 				diamantes.diamondObj = new GameObject[] { diamante };

@@ -8,7 +8,7 @@ public class DiamondDestroyer : MonoBehaviour {
 		void OnTriggerEnter2D(Collider2D collider){
 				
 				if(collider.tag == "Player"){
-						audio.Play();
+						AudioSource.PlayClipAtPoint(audio.clip, transform.position, audio.volume);
 						NotificationCenter.DefaultCenter().PostNotification(this, "DiamondDestroyed",puntosGanados);
 						
 				}

@@ -36,7 +36,11 @@ namespace UnityEngine {
 
 		public static void Destroy (GameObject obj) {
 			obj.destruido = true;
-			foreach (Component c in obj.componentes) c.destruido = true;
+			foreach (Component c in obj.componentes) {
+				c.destruido = true;
+				// A sound stops with the object that plays it.
+				if (c is AudioSource) ((AudioSource)c).isPlaying = false;
+			}
 			GameObject.escena.Remove(obj);
 		}
 
@@ -46,6 +50,15 @@ namespace UnityEngine {
 				if (c != null) return c;
 			}
 			return null;
+		}
+
+		public static T[] FindObjectsOfType<T> () where T : Component {
+			List<T> lista = new List<T>();
+			foreach (GameObject go in GameObject.escena) {
+				T c = go.GetComponent<T>();
+				if (c != null) lista.Add(c);
+			}
+			return lista.ToArray();
 		}
 	}
 
@@ -156,16 +169,33 @@ namespace UnityEngine {
 		public float GetFloat (string name) { float v; floats.TryGetValue(name, out v); return v; }
 	}
 
-	/// <summary>There is no clip: a sound plays through the frame in which Play was called, and Play
-	/// prints a line in its place.</summary>
+	/// <summary>A clip has no samples here; it only names the sound.</summary>
+	public class AudioClip : Object {
+	}
+
+	/// <summary>A sound plays through the frame in which Play was called, unless its object is
+	/// destroyed first, and Play prints a line in its place.</summary>
 	public class AudioSource : Behaviour {
+		public AudioClip clip;
 		public float pitch = 1f;
 		public float volume = 1f;
 		public bool isPlaying { get; internal set; }
+		internal bool unDisparo;
 
 		public void Play () {
 			isPlaying = true;
 			Console.WriteLine("[sound] " + gameObject.name + " pitch " + pitch.ToString("0.00", CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>Plays the clip on a new object of its own, which goes when the sound ends.</summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume = 1f) {
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource a = go.AddComponent<AudioSource>();
+			a.clip = clip;
+			a.volume = volume;
+			a.unDisparo = true;
+			a.Play();
 		}
 	}
 
@@ -264,7 +294,10 @@ namespace UnityEngine {
 		/// <summary>One frame: the physics step's events, then Start once for each live MonoBehaviour
 		/// that has not started, then Update for each started one.</summary>
 		public static void Frame (Action physics) {
-			foreach (AudioSource a in Live<AudioSource>()) a.isPlaying = false;
+			foreach (AudioSource a in Live<AudioSource>()) {
+				a.isPlaying = false;
+				if (a.unDisparo) Object.Destroy(a.gameObject);
+			}
 			if (physics != null) physics();
 			foreach (MonoBehaviour mb in Live<MonoBehaviour>()) {
 				if (mb.empezado || mb.destruido) continue;

@@ -86,8 +86,8 @@ public class JuegoTests {
 				Escena e = Jugar();
 				DiamondDestroyer primero = e.Diamante();
 				e.Paso("diamond");
-				Assert.True(primero.audio.isPlaying);
 				Assert.False(primero.gameObject);
+				Assert.Contains(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip == primero.audio.clip);
 				Assert.True(e.Diamante().transform.position.y < 0);
 				e.Paso("diamond");
 				Assert.True(e.Diamante().transform.position.y > 0);
@@ -147,7 +147,7 @@ public class JuegoTests {
 				Escena e = Jugar();
 				DiamondDestroyer d = e.Diamante();
 				d.SendMessage("OnTriggerEnter2D", e.destroyer.GetComponent<Collider2D>());
-				Assert.False(d.audio.isPlaying);
+				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip == d.audio.clip);
 				Assert.False(d.gameObject);
 				e.Paso("wait");
 				Assert.Null(e.Diamante());
