@@ -57,7 +57,7 @@ public class CactusIA : MonoBehaviour {
 		/// This class never sets Dead back to false, and the player posts this every frame after
 		/// dying.
 		/// </summary>
-		private void HaMuerto(Notification notificacion2){
+		private void HaMuerto(Notification notificacion){
 				Dead = true;
 		}
 
