@@ -126,9 +126,9 @@ public class JuegoTests {
 						bool derecha = e.cactus.Yvel < 0;
 						e.Paso("wall");
 						int levantados = Raised(e, derecha).Count;
-						if (puntos < 5) Assert.Equal(3, levantados);
-						else if (puntos < 10) Assert.Equal(4, levantados);
-						else if (puntos < 15) Assert.Equal(5, levantados);
+						if (puntos < e.cactus.LEVEL1) Assert.Equal(3, levantados);
+						else if (puntos < e.cactus.LEVEL2) Assert.Equal(4, levantados);
+						else if (puntos < e.cactus.LEVEL3) Assert.Equal(5, levantados);
 						else Assert.InRange(levantados, 5, 7);
 						AllPassive(e, !derecha);
 				}
